@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class fbadManager : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        DontDestroyOnLoad(gameObject);
+        // Preloads the Facebook interstitial once, at startup of this persistent object.
+        FindObjectOfType<InterstitialAdTest>().LoadInterstitial();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
