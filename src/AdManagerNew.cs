@@ -14,15 +14,15 @@ public class AdManagerNew : MonoBehaviour
     {
 
         // AdsCount alternates 0 and 1: Facebook, then Chartboost; other values show nothing.
-        if (GMads.Instance.AdsCount == 0)
+        if (GameManager.Instance.AdsCount == 0)
         {
             print("Facebook Intertitial");
             FindObjectOfType<InterstitialAdTest>().ShowInterstitial();
 
-            GMads.Instance.AdsCount++;
+            GameManager.Instance.AdsCount++;
 
         }
-        else if (GMads.Instance.AdsCount == 1)
+        else if (GameManager.Instance.AdsCount == 1)
         {
             print("Chartboost");
             if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.Default))
@@ -36,7 +36,7 @@ public class AdManagerNew : MonoBehaviour
 
             }
             // Reset even if nothing showed, so the next call is Facebook.
-            GMads.Instance.AdsCount = 0;
+            GameManager.Instance.AdsCount = 0;
         }
     }
     public static void VideoAds()
