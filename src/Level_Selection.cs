@@ -76,5 +76,11 @@ public class Level_Selection : MonoBehaviour {
         // currentLevel starts at -1, so Play selects level 0 unless it is changed.
         SelectLevel(currentLevel+1);
     }
+    public void Btn_Next()
+    {
+        // Moves to the next level only when it is open; level 1 has no key and is always open.
+        if (currentLevel < 0 || !PlayerPrefsX.GetBool("level" + (currentLevel + 2), true))
+            currentLevel++;
+    }
 
 }
