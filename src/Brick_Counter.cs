@@ -41,6 +41,7 @@ public class Brick_Counter : MonoBehaviour
                 PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
                 FindObjectOfType<GamePlay>().Level_Complection.SetActive(true);
                 FindObjectOfType<GamePlay>().gamestop = true;
+                FindObjectOfType<GamePlay>().StartCoroutine("CurrencyUpdate");
             }
         }
     }

@@ -58,8 +58,7 @@ public class Car : MonoBehaviour {
         if (other.gameObject.name.Equals("P1")) 
         {
             print("Exit");
-            // Exiting either marker cancels the bar, though a running Fill_Effect coroutine still
-            // carries on.
+            // Exiting either marker cancels the bar and its fill.
             gameplay.GetComponent<GamePlay>().Parking_Bar_Off();
             collide = true;
             P1 = false;

@@ -79,5 +79,6 @@ public class Crain_Stone : MonoBehaviour
         PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
         FindObjectOfType<GamePlay>().Level_Complection.SetActive(true);
         FindObjectOfType<GamePlay>().gamestop = true;
+        FindObjectOfType<GamePlay>().StartCoroutine("CurrencyUpdate");
     }
 }

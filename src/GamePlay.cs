@@ -90,6 +90,7 @@ public class GamePlay : MonoBehaviour
     void Start()
     {
         Invoke("ObjectiveOff", 5f);
+        StartCoroutine(Time_Counter());
     }
     // Update is called once per frame
     void Update()
@@ -157,11 +158,12 @@ public class GamePlay : MonoBehaviour
     public void Parking_Bar_On() 
     {
         Red_Bar.SetActive(true);
-        StartCoroutine(Fill_Effect());
+        StartCoroutine("Fill_Effect");
     }
     public void Parking_Bar_Off()
     {
         Red_Bar.SetActive(false);
+        StopCoroutine("Fill_Effect");
     }
     /// <summary>
     /// Fills the bar 0.1 to 1.0 over about one second, then freezes the car and finishes the level.
@@ -291,6 +293,7 @@ public class GamePlay : MonoBehaviour
         PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
         Level_Complection.SetActive(true);
         gamestop = true;
+        StartCoroutine(CurrencyUpdate());
     }
     IEnumerator LevelComplete()
     {
@@ -300,5 +303,6 @@ public class GamePlay : MonoBehaviour
         PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
         Level_Complection.SetActive(true);
         gamestop = true;
+        StartCoroutine(CurrencyUpdate());
     }
 }
