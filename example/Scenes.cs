@@ -45,7 +45,7 @@ public static class Scenes
     }
 
     // One scene holds the parts every level uses, the parking place, level 1's brick area, level
-    // 2's mud bucket and trucks, and level 3's dump truck; GamePlay adds the LevelN prefab.
+    // 2's mud bucket and level 3's dump truck; GamePlay adds the LevelN prefab.
     public static void Level()
     {
         GameObject canvas = new GameObject("Canvas");
@@ -100,12 +100,6 @@ public static class Scenes
         bucket.AddComponent<MeshRenderer>().enabled = false;
         bucket.AddComponent<Crain_Stone>().Target_Obj = new GameObject("Crane_Arm");
         Child(bucket, "Mud_Particles").AddComponent<ParticleSystem>();
-        for (int i = 0; i < 4; i++)
-        {
-            GameObject truck = new GameObject("Truck_Mud");
-            truck.AddComponent<MeshRenderer>().enabled = false;
-            truck.AddComponent<BoxCollider>();
-        }
 
         new GameObject("Terrain");
         new GameObject("dumpTruck_Back");
