@@ -1,12 +1,11 @@
 // Stand-in for the Unity Ads SDK (no network is reached): a video is ready only when the host or a
-// test says so, and Show counts what it shows.
+// test says so, and showing it uses it up.
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
     {
         // (host)
         public static bool videoReady;
-        public static int shown;
 
         public static bool IsReady()
         {
@@ -15,11 +14,7 @@ namespace UnityEngine.Advertisements
 
         public static void Show()
         {
-            if (videoReady)
-            {
-                videoReady = false;
-                shown++;
-            }
+            videoReady = false;
         }
     }
 }

@@ -4,8 +4,8 @@ using UnityEngine;
 
 public class InterstitialAdTest : MonoBehaviour
 {
+    bool loaded;
     // (host)
-    public bool loaded;
     public int shown;
 
     public void LoadInterstitial()

@@ -191,12 +191,12 @@ namespace UnityEngine
     {
         internal static Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
-        public static T Load<T>(string path) where T : Object, new()
+        public static T Load<T>(string path) where T : Object
         {
             Object asset;
             if (!loaded.TryGetValue(path, out asset))
             {
-                asset = typeof(T) == typeof(GameObject) ? new GameObject(path, false) : new T();
+                asset = typeof(T) == typeof(GameObject) ? new GameObject(path, false) : (Object)Activator.CreateInstance(typeof(T));
                 asset.name = path;
                 loaded[path] = asset;
             }

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public virtual string name { get; set; }
+        public string name;
         internal bool destroyed;
 
         // False for null or destroyed objects, as scripts test components with `if (component)`.
@@ -61,8 +61,6 @@ namespace UnityEngine
         public Transform transform;
         internal List<Component> components = new List<Component>();
         internal bool active = true, kept;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 

@@ -61,12 +61,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-        }
+        // Emitting particles is the renderer's work.
+        public void Play() { }
     }
 
     public static class AudioListener

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -67,12 +68,20 @@ public class LevelTests
 
         SceneManager.LoadScene("Level");
         Engine.Run(0.1f);
-        UnityEngine.Advertisements.Advertisement.videoReady = true;
+        Advertisement.videoReady = true;
         Object.FindObjectOfType<GamePlay>().Exit();
         Engine.Step(0.02f);
-        Assert.False(UnityEngine.Advertisements.Advertisement.IsReady());
+        Assert.False(Advertisement.IsReady());
         Assert.Equal(1, GameManager.Instance.AdsCount);
         Assert.Equal("MainMenu", Application.loadedLevelName);
+    }
+
+    // The completion panel shows, level n + 1 is unlocked and a reward of 50n to 100n is paid.
+    static void AssertCompleted(GamePlay gamePlay, int n)
+    {
+        Assert.True(gamePlay.Level_Complection.activeSelf);
+        Assert.False(PlayerPrefsX.GetBool("level" + (n + 1), true));
+        Assert.InRange(PlayerPrefs.GetInt("currency"), 50 * n, 100 * n);
     }
 
     static void Park(GameObject car, string marker)
@@ -104,10 +113,8 @@ public class LevelTests
         Assert.Same(GameObject.Find("End_Point").transform, gamePlay.Orbit_Camera.GetComponent<OrbitCamera>().target);
         Assert.False(gamePlay.Level_Complection.activeSelf);
         Engine.Run(5);
-        Assert.True(gamePlay.Level_Complection.activeSelf);
+        AssertCompleted(gamePlay, 4);
         Assert.Equal(0, Time.timeScale);
-        Assert.False(PlayerPrefsX.GetBool("level5", true));
-        Assert.InRange(PlayerPrefs.GetInt("currency"), 200, 400);
         Assert.True(GameObject.Find("Currency").transform.localScale.x > 1);
     }
 
@@ -129,9 +136,7 @@ public class LevelTests
         Assert.True(gamePlay.Orbit_Camera.activeSelf);
         Assert.False(gamePlay.Level_Complection.activeSelf);
         Engine.Run(5);
-        Assert.True(gamePlay.Level_Complection.activeSelf);
-        Assert.False(PlayerPrefsX.GetBool("level4", true));
-        Assert.InRange(PlayerPrefs.GetInt("currency"), 150, 300);
+        AssertCompleted(gamePlay, 3);
     }
 
     [Fact]
@@ -209,9 +214,7 @@ public class LevelTests
             area.SendMessage("OnTriggerEnter", Host.Thing("Brick", "Brick"));
         Assert.False(gamePlay.Level_Complection.activeSelf);
         area.SendMessage("OnTriggerEnter", Host.Thing("Brick", "Brick"));
-        Assert.True(gamePlay.Level_Complection.activeSelf);
-        Assert.False(PlayerPrefsX.GetBool("level2", true));
-        Assert.InRange(PlayerPrefs.GetInt("currency"), 50, 100);
+        AssertCompleted(gamePlay, 1);
     }
 
     [Fact]
@@ -242,8 +245,6 @@ public class LevelTests
         Engine.Run(4.9f);
         Assert.False(gamePlay.Level_Complection.activeSelf);
         Engine.Run(0.2f);
-        Assert.True(gamePlay.Level_Complection.activeSelf);
-        Assert.False(PlayerPrefsX.GetBool("level3", true));
-        Assert.InRange(PlayerPrefs.GetInt("currency"), 100, 200);
+        AssertCompleted(gamePlay, 2);
     }
 }
