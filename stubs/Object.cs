@@ -45,12 +45,8 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject g in Engine.scene)
-                if (g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (c is T)
-                            return (T)(Object)c;
-            return null;
+            GameObject found = Engine.Find(g => g.GetComponent<T>() != null);
+            return found == null ? null : found.GetComponent<T>();
         }
     }
 
