@@ -9,7 +9,7 @@ public class Tank : MonoBehaviour {
 	public GameObject Starting_Pos;
 	void Start () {
 		StartCoroutine (StartFire ());
-		StartCoroutine (TankMove ());
+		StartCoroutine ("TankMove");
 	}
 	
 	// Update is called once per frame
@@ -21,8 +21,9 @@ public class Tank : MonoBehaviour {
 	{
 		if (other.gameObject.tag.Equals ("FireRange")) {
 			print (other.gameObject.name);
-			// Stops the tween currently running.
-			gameObject.GetComponent<iTween> ().enabled = false;
+			// Stops the tween currently running, if any, and the moves after it.
+			iTween.Stop (gameObject);
+			StopCoroutine ("TankMove");
 		}
 	}
 
@@ -44,7 +45,7 @@ public class Tank : MonoBehaviour {
 		iTween.MoveTo (this.gameObject, iTween.Hash ("x", 60,"z",this.gameObject.transform.position.z - 30, "Time", time, "EaseType", iTween.EaseType.linear));
 		yield return new WaitForSeconds (time + Random.Range (1, 5));
 
-		StartCoroutine (TankMove ());
+		StartCoroutine ("TankMove");
 	}
 
 

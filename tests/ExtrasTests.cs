@@ -132,11 +132,16 @@ public class ExtrasTests
     public void TankHaltsInFireRangeAndShellsExplodeWhatTheyHit()
     {
         Transform tank = BuildTank().transform;
+        Transform waiting = Object.Instantiate(tank.gameObject).transform;
         Engine.Run(0.5f);
         tank.gameObject.SendMessage("OnTriggerEnter", Host.Thing("Range", "FireRange"));
-        float x = tank.position.x;
-        Engine.Run(0.3f);
+        Engine.Run(1);
+        // Between two moves: no tween is running.
+        waiting.gameObject.SendMessage("OnTriggerEnter", Host.Thing("Range", "FireRange"));
+        float x = tank.position.x, waitingX = waiting.position.x;
+        Engine.Run(10);
         Assert.Equal(x, tank.position.x);
+        Assert.Equal(waitingX, waiting.position.x);
 
         Fire shell = new GameObject("Shell").AddComponent<Fire>();
         Engine.Run(0.1f);
