@@ -135,10 +135,11 @@ public class ExtrasTests
         Transform waiting = Object.Instantiate(tank.gameObject).transform;
         Engine.Run(0.5f);
         tank.gameObject.SendMessage("OnTriggerEnter", Host.Thing("Range", "FireRange"));
+        float x = tank.position.x;
         Engine.Run(1);
         // Between two moves: no tween is running.
         waiting.gameObject.SendMessage("OnTriggerEnter", Host.Thing("Range", "FireRange"));
-        float x = tank.position.x, waitingX = waiting.position.x;
+        float waitingX = waiting.position.x;
         Engine.Run(10);
         Assert.Equal(x, tank.position.x);
         Assert.Equal(waitingX, waiting.position.x);
