@@ -47,7 +47,7 @@ public class Car : MonoBehaviour {
         // it.
         if (P1 && P2 && collide)
         {
-            gameplay.GetComponent<GamePlay>().Parking_Bar_On();
+            gameplay.Parking_Bar_On();
             collide = false;
         }
     }
@@ -59,7 +59,7 @@ public class Car : MonoBehaviour {
         {
             print("Exit");
             // Exiting either marker cancels the bar and its fill.
-            gameplay.GetComponent<GamePlay>().Parking_Bar_Off();
+            gameplay.Parking_Bar_Off();
             collide = true;
             P1 = false;
             print("p1== false And collider == true");
@@ -69,7 +69,7 @@ public class Car : MonoBehaviour {
         if (other.gameObject.name.Equals("P2")) 
         {
             print("Exit");
-            gameplay.GetComponent<GamePlay>().Parking_Bar_Off();
+            gameplay.Parking_Bar_Off();
             collide = true;
             P2 = false;
             print("p2== false And collider == true");
@@ -80,8 +80,8 @@ public class Car : MonoBehaviour {
     {
         if (other.gameObject.tag.Equals("Water"))
         {
-            gameplay.GetComponent<GamePlay>().Level_Faild.SetActive(true);
-            gameplay.GetComponent<GamePlay>().Water.SetActive(true);
+            gameplay.Level_Faild.SetActive(true);
+            gameplay.Water.SetActive(true);
         }
         if (other.gameObject.tag.Equals("Cash")) 
         {
@@ -99,7 +99,7 @@ public class Car : MonoBehaviour {
         {
             other.gameObject.SetActive(false);
             // Depends on the car's child order; index 3 must exist.
-            transform.GetChild(3).transform.gameObject.SetActive(true);
+            transform.GetChild(3).gameObject.SetActive(true);
         }
         if (other.gameObject.name.Equals("Passenger"))
         {

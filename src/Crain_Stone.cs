@@ -13,7 +13,7 @@ public class Crain_Stone : MonoBehaviour
     void Start()
     {
         // Each load is 25%, so 4 loads reach 100%; e.g. gameCounter 2 gives fill 0.5.
-        GameObject.Find("Img_Task").GetComponent<Image>().fillAmount = (float)(gameCounter / 100f) * 25;
+        GameObject.Find("Img_Task").GetComponent<Image>().fillAmount = (gameCounter / 100f) * 25;
         GameObject.Find("Txt_%").GetComponent<Text>().text = Mathf.RoundToInt(gameCounter * 25) + "%";
 
     }
@@ -55,7 +55,7 @@ public class Crain_Stone : MonoBehaviour
                 // Disabling the truck collider means each Truck_Mud object accepts only one load.
                 other.gameObject.GetComponent<BoxCollider>().enabled = false;
                 gameCounter++;
-                GameObject.Find("Img_Task").GetComponent<Image>().fillAmount = (float)(gameCounter/100f)*25;
+                GameObject.Find("Img_Task").GetComponent<Image>().fillAmount = (gameCounter/100f)*25;
                 GameObject.Find("Txt_%").GetComponent<Text>().text = Mathf.RoundToInt(gameCounter * 25) + "%";
 
                 if (gameCounter >=4)
@@ -73,7 +73,7 @@ public class Crain_Stone : MonoBehaviour
     }
     IEnumerator LevelComplete()
     {
-        FindObjectOfType<GamePlay>().Orbit_Camera.GetComponent<OrbitCamera>().target= GameObject.Find("End_Point").gameObject.transform;
+        FindObjectOfType<GamePlay>().Orbit_Camera.GetComponent<OrbitCamera>().target= GameObject.Find("End_Point").transform;
         FindObjectOfType<GamePlay>().Orbit_Camera.SetActive(true);
         yield return new WaitForSeconds(5);
         PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);

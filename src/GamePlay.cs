@@ -262,7 +262,7 @@ public class GamePlay : MonoBehaviour
         yield return new WaitForSeconds(1f);
         // The punch loop is stopped after a second and the scale reset to 1 so it does not stay
         // distorted.
-        iTween.Stop(GameObject.Find("Currency").gameObject);
+        iTween.Stop(GameObject.Find("Currency"));
         yield return new WaitForSeconds(0.1f);
         iTween.ScaleTo(GameObject.Find("Currency"), iTween.Hash("x", 1, "y", 1, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.none, "time", 0));
     }
@@ -279,14 +279,14 @@ public class GamePlay : MonoBehaviour
         Btn_Unloading.SetActive(false);
         GameObject.Find("Falling rocks sound effect").GetComponent<AudioSource>().Play();
         GameObject.Find("Unloading_Cam").GetComponent<Camera>().enabled = true;
-        iTween.RotateTo(GameObject.Find("dumpTruck_Back").gameObject, iTween.Hash("x",-100, "time", 4, "easeType", iTween.EaseType.linear));
+        iTween.RotateTo(GameObject.Find("dumpTruck_Back"), iTween.Hash("x",-100, "time", 4, "easeType", iTween.EaseType.linear));
         yield return new WaitForSeconds(5);
-        iTween.RotateTo(GameObject.Find("dumpTruck_Body").gameObject, iTween.Hash("x", -70, "time", 5, "easeType", iTween.EaseType.linear));
+        iTween.RotateTo(GameObject.Find("dumpTruck_Body"), iTween.Hash("x", -70, "time", 5, "easeType", iTween.EaseType.linear));
         yield return new WaitForSeconds(5);
-        iTween.MoveTo(GameObject.Find("TopCollider").gameObject, iTween.Hash("z", 0, "time", 2, "easeType", iTween.EaseType.linear));
+        iTween.MoveTo(GameObject.Find("TopCollider"), iTween.Hash("z", 0, "time", 2, "easeType", iTween.EaseType.linear));
         yield return new WaitForSeconds(2);
 
-        Orbit_Camera.GetComponent<OrbitCamera>().target = GameObject.Find("End_Point").gameObject.transform;
+        Orbit_Camera.GetComponent<OrbitCamera>().target = GameObject.Find("End_Point").transform;
         Orbit_Camera.SetActive(true);
         yield return new WaitForSeconds(5);
         // Unlock is saved before the completion panel shows.
@@ -297,7 +297,7 @@ public class GamePlay : MonoBehaviour
     }
     IEnumerator LevelComplete()
     {
-        Orbit_Camera.GetComponent<OrbitCamera>().target = GameObject.Find("End_Point").gameObject.transform;
+        Orbit_Camera.GetComponent<OrbitCamera>().target = GameObject.Find("End_Point").transform;
         Orbit_Camera.SetActive(true);
         yield return new WaitForSeconds(5);
         PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);

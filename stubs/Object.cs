@@ -69,7 +69,6 @@ namespace UnityEngine
                 Engine.scene.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
