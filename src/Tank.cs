@@ -40,9 +40,9 @@ public class Tank : MonoBehaviour {
 		// Waits the tween time plus 1 to 4 extra seconds.
 		yield return new WaitForSeconds (time + Random.Range (1, 5));
 		// z is read as each leg starts, so legs move +30 then -30 from there.
-		iTween.MoveTo (this.gameObject, iTween.Hash ("x", 0,"z",this.gameObject.transform.position.z + 30, "Time", time, "EaseType", iTween.EaseType.linear));
+		iTween.MoveTo (this.gameObject, iTween.Hash ("x", 0,"z",transform.position.z + 30, "Time", time, "EaseType", iTween.EaseType.linear));
 		yield return new WaitForSeconds (time + Random.Range (1, 5));
-		iTween.MoveTo (this.gameObject, iTween.Hash ("x", 60,"z",this.gameObject.transform.position.z - 30, "Time", time, "EaseType", iTween.EaseType.linear));
+		iTween.MoveTo (this.gameObject, iTween.Hash ("x", 60,"z",transform.position.z - 30, "Time", time, "EaseType", iTween.EaseType.linear));
 		yield return new WaitForSeconds (time + Random.Range (1, 5));
 
 		StartCoroutine ("TankMove");
